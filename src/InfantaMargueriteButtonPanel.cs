@@ -1,0 +1,90 @@
+using System;
+[System.Serializable]
+public class InfantaMargueriteButtonPanel : UnityEngine.MonoBehaviour
+{
+	public UnityEngine.GUISkin mySkin;
+
+	public UnityEngine.Texture2D picture1;
+
+	public UnityEngine.Texture2D picture2;
+
+	public UnityEngine.GUIStyle customButton;
+
+	public UnityEngine.GUIStyle customBox;
+
+	public UnityEngine.Texture2D videoTexture1;
+
+	public UnityEngine.Texture2D videoTexture2;
+
+	private bool buttonOn;
+
+	private bool windowOn1;
+
+	private bool windowOn2;
+
+	private bool windowOn3;
+
+	private UnityEngine.Rect windowRect1;
+
+	private UnityEngine.Rect windowRect2;
+
+	private UnityEngine.Rect windowRect3;
+
+	public InfantaMargueriteButtonPanel()
+	{
+		windowRect1 = new UnityEngine.Rect(20, 200, 620, 470);
+		windowRect2 = new UnityEngine.Rect(500, 190, 595, 415);
+		windowRect3 = new UnityEngine.Rect(500, 250, 595, 415);
+	}
+
+	/// <summary>
+	/// Trigger events need a Rigidbody on one of the two colliders, and any collider counts here
+	/// because other is never checked.
+	/// </summary>
+	public virtual void OnTriggerEnter(UnityEngine.Collider other)
+	{
+		buttonOn = true;
+	}
+	public virtual void OnTriggerExit(UnityEngine.Collider other)
+	{
+		buttonOn = false;
+	}
+	public virtual void OnGUI()
+	{
+		bool a = true;
+		UnityEngine.GUI.skin = mySkin;
+		if (buttonOn == a)
+		{
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 10, 300, 150), picture1, customButton))
+			{
+				windowOn2 = false;
+				windowOn3 = false;
+			}
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 165, 500, 50), "l\'infante Marguerite-Thérèse (5 ans)"))
+			{
+				windowOn2 = false;
+				windowOn3 = true;
+			}
+			// Despite its "fermer" label, this button selects window 2; only the picture1 button
+			// clears both flags.
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 205, 500, 25), "fermer"))
+			{
+				windowOn2 = true;
+				windowOn3 = false;
+			}
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(700, 10, 300, 150), picture2, customBox) && windowOn2 == a)
+			{
+				windowRect2 = UnityEngine.GUI.Window(0, windowRect2, WindowFunction, videoTexture1);
+			}
+			if (windowOn3 == a)
+			{
+				// Shares id 0 with window 2; every button sets both flags at once, so at most one
+				// is true.
+				windowRect3 = UnityEngine.GUI.Window(0, windowRect3, WindowFunction, videoTexture2);
+			}
+		}
+	}
+	public virtual void WindowFunction(int windowID)
+	{
+	}
+}

@@ -1,0 +1,22 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class LevelBeforeLoader03 : MonoBehaviour
+{
+	
+	public virtual void Update ()
+	{
+		// "LevelBefore" must be defined in the Input Manager. GetButton is true while the button
+		// is held.
+		if (Input.GetButton("LevelBefore"))
+		{
+			Application.LoadLevel("N00FestivalSF-03");
+			UnityEngine.Debug.Log("recharge le niveau 03") ;
+		}
+	}
+
+	public virtual void Main (  )
+	{
+	}
+}

@@ -1,0 +1,88 @@
+using System;
+[System.Serializable]
+public class MeninaHonorGalleryPanel : UnityEngine.MonoBehaviour
+{
+	public UnityEngine.GUISkin mySkin;
+
+	public UnityEngine.Texture2D picture1;
+
+	public UnityEngine.Texture2D picture2;
+
+	public UnityEngine.GUIStyle customButton;
+
+	public UnityEngine.GUIStyle customBox;
+
+	public UnityEngine.Texture2D videoTexture1;
+
+	public UnityEngine.Texture2D videoTexture2;
+
+	private bool buttonOn;
+
+	private bool windowOn1;
+
+	private bool windowOn2;
+
+	private bool windowOn3;
+
+	private UnityEngine.Rect windowRect1;
+
+	private UnityEngine.Rect windowRect2;
+
+	private UnityEngine.Rect windowRect3;
+
+	public MeninaHonorGalleryPanel()
+	{
+		windowRect1 = new UnityEngine.Rect(20, 200, 620, 470);
+		windowRect2 = new UnityEngine.Rect(500, 190, 595, 415);
+		windowRect3 = new UnityEngine.Rect(500, 250, 595, 415);
+	}
+
+	public virtual void OnMouseOver()
+	{
+		buttonOn = true;
+	}
+	public virtual void OnMouseExit()
+	{
+		buttonOn = false;
+	}
+	public virtual void OnGUI()
+	{
+		bool a = true;
+		UnityEngine.GUI.skin = mySkin;
+		// Drawn only while the cursor is over this object's collider; the flags outlive the exit,
+		// so a window reappears on the next hover.
+		if (buttonOn == a)
+		{
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 10, 300, 150), picture1, customButton))
+			{
+				windowOn2 = false;
+				windowOn3 = false;
+			}
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 165, 500, 50), "Ménine, (demoiselle d\'honneur) doña María Agustina Sarmiento de Sotomayor"))
+			{
+				windowOn2 = false;
+				windowOn3 = true;
+			}
+			// This 5-pixel strip at y 205 sits inside the title button's 165–215 band; no other
+			// control selects window 2.
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 205, 500, 5), ""))
+			{
+				windowOn2 = true;
+				windowOn3 = false;
+			}
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(700, 10, 300, 150), picture2, customBox) && windowOn2 == a)
+			{
+				windowRect2 = UnityEngine.GUI.Window(0, windowRect2, WindowFunction, videoTexture1);
+			}
+			if (windowOn3 == a)
+			{
+				// Id 0 is shared with window 2; every button writes both flags together, so only
+				// one can be true.
+				windowRect3 = UnityEngine.GUI.Window(0, windowRect3, WindowFunction, videoTexture2);
+			}
+		}
+	}
+	public virtual void WindowFunction(int windowID)
+	{
+	}
+}

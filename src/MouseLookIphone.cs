@@ -1,0 +1,6 @@
+using UnityEngine;
+using System;
+
+[System.Serializable]
+public class MouseLookIphone : MonoBehaviour {
+}

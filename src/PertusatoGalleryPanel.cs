@@ -1,0 +1,88 @@
+using System;
+[System.Serializable]
+public class PertusatoGalleryPanel : UnityEngine.MonoBehaviour
+{
+	public UnityEngine.GUISkin mySkin;
+
+	public UnityEngine.Texture2D picture1;
+
+	public UnityEngine.Texture2D picture2;
+
+	public UnityEngine.GUIStyle customButton;
+
+	public UnityEngine.GUIStyle customBox;
+
+	public UnityEngine.Texture2D videoTexture1;
+
+	public UnityEngine.Texture2D videoTexture2;
+
+	private bool buttonOn;
+
+	private bool windowOn1;
+
+	private bool windowOn2;
+
+	private bool windowOn3;
+
+	private UnityEngine.Rect windowRect1;
+
+	private UnityEngine.Rect windowRect2;
+
+	private UnityEngine.Rect windowRect3;
+
+	public PertusatoGalleryPanel()
+	{
+		windowRect1 = new UnityEngine.Rect(20, 200, 620, 470);
+		windowRect2 = new UnityEngine.Rect(500, 190, 595, 415);
+		windowRect3 = new UnityEngine.Rect(500, 250, 595, 415);
+	}
+
+	public virtual void OnMouseOver()
+	{
+		buttonOn = true;
+	}
+	public virtual void OnMouseExit()
+	{
+		buttonOn = false;
+	}
+	public virtual void OnGUI()
+	{
+		bool a = true;
+		UnityEngine.GUI.skin = mySkin;
+		// Shown only while the cursor is over this object's collider; the window flags keep their
+		// values after the cursor leaves.
+		if (buttonOn == a)
+		{
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 10, 300, 150), picture1, customButton))
+			{
+				windowOn2 = false;
+				windowOn3 = false;
+			}
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 165, 500, 50), "Nicolas Pertusato"))
+			{
+				windowOn2 = false;
+				windowOn3 = true;
+			}
+			// This 5-pixel strip at y 205 overlaps the title button's 165–215 band, and it is the
+			// only control that selects window 2.
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 205, 500, 5), ""))
+			{
+				windowOn2 = true;
+				windowOn3 = false;
+			}
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(700, 10, 300, 150), picture2, customBox) && windowOn2 == a)
+			{
+				windowRect2 = UnityEngine.GUI.Window(0, windowRect2, WindowFunction, videoTexture1);
+			}
+			if (windowOn3 == a)
+			{
+				// Both windows use id 0; every button sets the two flags together, so at most one
+				// is true.
+				windowRect3 = UnityEngine.GUI.Window(0, windowRect3, WindowFunction, videoTexture2);
+			}
+		}
+	}
+	public virtual void WindowFunction(int windowID)
+	{
+	}
+}
