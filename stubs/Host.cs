@@ -30,6 +30,7 @@ namespace UnityEngine
 		static double fixedTime;
 		static int frame;
 
+		public static IReadOnlyList<GameObject> Objects => objects;
 		public static readonly List<Drawn> Drawn = new List<Drawn>();
 		public static readonly List<string> Levels = new List<string>();
 		public static readonly List<string> Opened = new List<string>();
@@ -109,12 +110,12 @@ namespace UnityEngine
 				if (b.started && b) Call(b, message);
 		}
 
-		// Calls a message with no argument, or with one the method takes; a returned IEnumerator
+		// Calls a message's method that takes no argument, or one that takes arg; a returned IEnumerator
 		// runs as a coroutine.
 		internal static bool Call(MonoBehaviour b, string message, object arg = null)
 		{
 			var method = b.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).FirstOrDefault(m =>
-				m.Name == message && m.GetParameters().Length <= 1 && (arg == null || m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType.IsInstanceOfType(arg)));
+				m.Name == message && (m.GetParameters().Length == 0 || m.GetParameters().Length == 1 && (arg == null || m.GetParameters()[0].ParameterType.IsInstanceOfType(arg))));
 			if (method == null) return false;
 			var args = method.GetParameters().Length == 0 ? null : new[] { arg };
 			if (method.Invoke(b, BindingFlags.DoNotWrapExceptions, null, args, null) is IEnumerator routine) b.StartCoroutine(routine);

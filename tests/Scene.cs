@@ -18,6 +18,10 @@ public abstract class Scene : IDisposable
 		return go.GetComponent<T>() ?? go.AddComponent<T>();
 	}
 
+	protected static GameObject Prefab(string name, params Type[] components) => Host.Prefab(new GameObject(name, components));
+
+	protected static GameObject[] Named(string name) => System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Where(Host.Objects, o => o.name == name));
+
 	protected static void Frames(int count, float deltaTime = 0.02f)
 	{
 		for (int i = 0; i < count; i++) Host.Frame(deltaTime);
