@@ -32,7 +32,7 @@ public class PlayerMover : MonoBehaviour
 		// Vertical input below 0.2 is ignored. Horizontal input alone never moves the player.
 		if((Mathf.Abs(Inputs.GetAxis("MoveVertical"+InputSuffix))>=0.2f))
 		{
-			Vector3 moveDirection=Camera.main.transform.TransformDirection(Vector3.right)*Inputs.GetAxis("MoveHorizontal")+(-Inputs.GetAxis("MoveVertical")*Camera.main.transform.TransformDirection(Vector3.forward));
+			Vector3 moveDirection=Camera.main.transform.TransformDirection(Vector3.right)*Inputs.GetAxis("MoveHorizontal"+InputSuffix)+(-Inputs.GetAxis("MoveVertical"+InputSuffix)*Camera.main.transform.TransformDirection(Vector3.forward));
 			moveDirection.y=0;
 			// The direction is flattened before normalising, so camera pitch does not change
 			// walking speed.

@@ -91,7 +91,7 @@ public class MultiPit : MonoBehaviour
 	/// <summary>
 	/// Each hole passed scores 500 and starts a new board 15 units lower.
 	/// </summary>
-	public virtual  void Next(Transform player)
+	public virtual  void Next(GameObject player)
 	{
 		(player.GetComponent("Ball") as Ball).Score(500);
 		pos-=15;
