@@ -19,7 +19,7 @@ public class Phone : IDisposable
 
 	public Phone(string host, int port, string code)
 	{
-		client = new TcpClient(host, port);
+		client = new TcpClient(host, port) { NoDelay = true };
 		writer = new StreamWriter(client.GetStream(), new UTF8Encoding(false)) { AutoFlush = true, NewLine = "\n" };
 		var reader = new StreamReader(client.GetStream(), Encoding.UTF8);
 		new Thread(() =>
