@@ -171,8 +171,11 @@ public class Control
 		foreach (Link link in players)
 			if (link != null && (player < 0 || link.nr == player))
 				foreach (Joys joys in link.joys)
-					if (joys.Check(name) != 0)
-						return joys.Check(name);
+				{
+					float value = joys.Check(name);
+					if (value != 0)
+						return value;
+				}
 		return 0;
 	}
 

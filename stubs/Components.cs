@@ -16,14 +16,12 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool isTrigger;
-		protected virtual Vector3 size3 => Vector3.one;
-		public Bounds bounds => new Bounds(transform.position, Vector3.Scale(size3, transform.localScale));
+		public Bounds bounds => new Bounds(transform.position, Vector3.Scale(this is BoxCollider box ? box.size : Vector3.one, transform.localScale));
 	}
 
 	public class BoxCollider : Collider
 	{
 		public Vector3 size = Vector3.one;
-		protected override Vector3 size3 => size;
 	}
 
 	public class CharacterController : Collider

@@ -105,7 +105,9 @@ namespace UnityEngine
 			foreach (var child in transform.children)
 			{
 				var t = ((GameObject)child.gameObject.Clone()).transform;
-				t.SetParentLocal(go.transform, child);
+				t.parent = go.transform;
+				t.localPosition = child.localPosition;
+				t.localRotation = child.localRotation;
 			}
 			return go;
 		}
@@ -163,14 +165,6 @@ namespace UnityEngine
 			}
 		}
 
-		internal void SetParentLocal(Transform newParent, Transform like)
-		{
-			parentTransform = newParent;
-			newParent.children.Add(this);
-			localPosition = like.localPosition;
-			localRotation = like.localRotation;
-		}
-
 		public Vector3 position
 		{
 			get => parentTransform == null ? localPosition : parentTransform.position + parentTransform.rotation * localPosition;
@@ -222,7 +216,6 @@ namespace UnityEngine
 			Host.invokes.Add(new Host.Invoke { owner = this, method = methodName, next = Host.now + time, rate = repeatRate });
 	}
 
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public class RequireComponent : Attribute
 	{
 		public RequireComponent(Type type) { }
