@@ -15,8 +15,9 @@ public class WorldTests : Scene
 		var launcher = new GameObject("launcher", typeof(AudioSource), type);
 		launcher.transform.position = new Vector3(1, 2, 3);
 		launcher.transform.localEulerAngles = new Vector3(0, 90, 0);
-		var shell = Prefab("shell");
-		new GameObject("body", typeof(Rigidbody)).transform.parent = Host.Prefab(shell).transform;
+		var shell = new GameObject("shell");
+		new GameObject("body", typeof(Rigidbody)).transform.parent = shell.transform;
+		Host.Prefab(shell);
 		var shot = new AudioClip();
 		foreach (var (field, value) in new (string, object)[] { ("shellPrefab", shell), ("proyectilevelocity", 10), ("ammo", 2), ("shotsound", shot) })
 			type.GetField(field).SetValue(launcher.GetComponent(type), value);
@@ -28,7 +29,7 @@ public class WorldTests : Scene
 		Frames(1);
 		var fired = Assert.Single(Named("shell"));
 		Assert.Equal(new Vector3(1, 2, 3), fired.transform.position);
-		Assert.Equal(new Vector3(10, 0, 0), fired.GetComponentInChildren(typeof(Rigidbody)).GetComponent<Rigidbody>().velocity);
+		Assert.Equal(new Vector3(10, 0, 0), ((Rigidbody)fired.GetComponentInChildren(typeof(Rigidbody))).velocity);
 		Assert.Equal(new[] { shot }, Host.Clips);
 		for (int i = 0; i < 45; i++) { press(); Frames(1); }
 		Assert.Single(Named("shell"));
