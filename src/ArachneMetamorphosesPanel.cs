@@ -65,12 +65,13 @@ public class ArachneMetamorphosesPanel : UnityEngine.MonoBehaviour
 				windowOn2 = false;
 				windowOn3 = true;
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 205, 500, 5), ""))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 215, 500, 5), ""))
 			{
 				windowOn2 = true;
 				windowOn3 = false;
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect(700, 10, 300, 150), picture2, customBox) && windowOn2 == a)
+			UnityEngine.GUI.Button(new UnityEngine.Rect(700, 10, 300, 150), picture2, customBox);
+			if (windowOn2 == a)
 			{
 				windowRect2 = UnityEngine.GUI.Window(0, windowRect2, WindowFunction, videoTexture1);
 			}

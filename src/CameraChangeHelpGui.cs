@@ -62,7 +62,8 @@ public class CameraChangeHelpGui : MonoBehaviour
 			}
 			// Uses the same rect as the picture1 button, so the two buttons are stacked on top of
 			// each other.
-			if (GUI.Button(new Rect(100,20,300,150),picture2,customBox)&&windowOn2 == _true) {
+			GUI.Button(new Rect(100,20,300,150),picture2,customBox);
+			if (windowOn2 == _true) {
 				windowRect2 = GUI.Window ( 0, windowRect2, new GUI.WindowFunction(this.WindowFunction), videoTexture1);
 			}
 			if (windowOn3 == _true) {

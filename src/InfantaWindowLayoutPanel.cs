@@ -72,7 +72,8 @@ public class InfantaWindowLayoutPanel : UnityEngine.MonoBehaviour
 			}
 			// Spans x 1250–1550 and overlaps the picture1 button's 1000–1300 by 50 pixels; a
 			// narrower screen cuts it off.
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect(1250, 20, 300, 150), picture2, customBox) && windowOn2 == a)
+			UnityEngine.GUI.Button(new UnityEngine.Rect(1250, 20, 300, 150), picture2, customBox);
+			if (windowOn2 == a)
 			{
 				windowRect2 = UnityEngine.GUI.Window(0, windowRect2, WindowFunction, videoTexture1);
 			}

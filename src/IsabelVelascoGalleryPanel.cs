@@ -67,14 +67,15 @@ public class IsabelVelascoGalleryPanel : UnityEngine.MonoBehaviour
 				windowOn2 = false;
 				windowOn3 = true;
 			}
-			// Only this 5-pixel strip selects window 2, and at y 205 it lies within the title's
+			// Only this 5-pixel strip selects window 2, and at y 215 it lies just under the title's
 			// 165–215 band.
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 205, 500, 5), ""))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 215, 500, 5), ""))
 			{
 				windowOn2 = true;
 				windowOn3 = false;
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect(700, 10, 300, 150), picture2, customBox) && windowOn2 == a)
+			UnityEngine.GUI.Button(new UnityEngine.Rect(700, 10, 300, 150), picture2, customBox);
+			if (windowOn2 == a)
 			{
 				windowRect2 = UnityEngine.GUI.Window(0, windowRect2, WindowFunction, videoTexture1);
 			}

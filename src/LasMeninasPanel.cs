@@ -70,7 +70,8 @@ public class LasMeninasPanel : UnityEngine.MonoBehaviour
 				windowOn2 = true;
 				windowOn3 = false;
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect(700, 10, 300, 150), picture2, customBox) && windowOn2 == a)
+			UnityEngine.GUI.Button(new UnityEngine.Rect(700, 10, 300, 150), picture2, customBox);
+			if (windowOn2 == a)
 			{
 				windowRect2 = UnityEngine.GUI.Window(0, windowRect2, WindowFunction, videoTexture1);
 			}

@@ -63,14 +63,15 @@ public class MeninaHonorGalleryPanel : UnityEngine.MonoBehaviour
 				windowOn2 = false;
 				windowOn3 = true;
 			}
-			// This 5-pixel strip at y 205 sits inside the title button's 165–215 band; no other
+			// This 5-pixel strip at y 215 sits just under the title button's 165–215 band; no other
 			// control selects window 2.
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 205, 500, 5), ""))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 215, 500, 5), ""))
 			{
 				windowOn2 = true;
 				windowOn3 = false;
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect(700, 10, 300, 150), picture2, customBox) && windowOn2 == a)
+			UnityEngine.GUI.Button(new UnityEngine.Rect(700, 10, 300, 150), picture2, customBox);
+			if (windowOn2 == a)
 			{
 				windowRect2 = UnityEngine.GUI.Window(0, windowRect2, WindowFunction, videoTexture1);
 			}

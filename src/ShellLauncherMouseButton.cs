@@ -26,7 +26,7 @@ public class ShellLauncherMouseButton : MonoBehaviour
 		
 	}
 	
-	public virtual void FixedUpdate ()
+	public virtual void Update ()
 	{
 		//If we Press shotkey and we are avare of fire rate time and if we have ammo we call shot method
 		if ((Input.GetMouseButtonDown(0)&&false == (Time.time <= nextfire))&&ammo > 0)

@@ -25,7 +25,7 @@ public class ShellLauncherMouseButtonB : MonoBehaviour
 		fireRate = 1;
 	}
 	
-	public virtual void FixedUpdate ()
+	public virtual void Update ()
 	{
 		//If we Press shotkey and we are avare of fire rate time and if we have ammo we call shot method
 		if ((Input.GetMouseButtonDown(0)&&false == (Time.time <= nextfire))&&ammo > 0)

@@ -63,7 +63,8 @@ public class ThenNowComparisonGui : MonoBehaviour
 				windowOn2 = true;
 				windowOn3 = false;
 			}
-			if (GUI.Button(new Rect(340,20,570,150),picture2,customBox)&&windowOn2 == _true) {
+			GUI.Button(new Rect(340,20,570,150),picture2,customBox);
+			if (windowOn2 == _true) {
 				windowRect2 = GUI.Window ( 0, windowRect2, new GUI.WindowFunction(this.WindowFunction), videoTexture1);
 			}
 			if (windowOn3 == _true) {

@@ -135,12 +135,12 @@ public class WaterSpume : MonoBehaviour
             uvs[num * 4 + 2] = new Vector2(1, 1);
             uvs[num * 4 + 3] = new Vector2(0, 1);
 
-            // Two triangles, 0-1-2 and 2-0-3, cover the quad.
+            // Two triangles, 0-1-2 and 0-2-3, wound the same way, cover the quad.
             tris[num * 6 + 0] = num * 4 + 0;
             tris[num * 6 + 1] = num * 4 + 1;
             tris[num * 6 + 2] = num * 4 + 2;
-            tris[num * 6 + 3] = num * 4 + 2;
-            tris[num * 6 + 4] = num * 4 + 0;
+            tris[num * 6 + 3] = num * 4 + 0;
+            tris[num * 6 + 4] = num * 4 + 2;
             tris[num * 6 + 5] = num * 4 + 3;
 
             num++;

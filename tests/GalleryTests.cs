@@ -6,12 +6,14 @@ using Xunit;
 public class GalleryTests : Scene
 {
 	// Nothing until shown; then the buttons; the second button drawn selects window 3, drawn with
-	// videoTexture2; hidden again, nothing.
+	// videoTexture2, the third window 2, drawn with videoTexture1 on every pass; hidden again, nothing.
 	static void ShowPanel(Type type, string title, string show, string hide)
 	{
 		var panel = new GameObject("panel", typeof(BoxCollider), type);
 		var video = new Texture2D(4, 4);
+		Texture video1 = type == typeof(ThenNowComparisonGui) ? new MovieTexture() : new Texture2D(4, 4);
 		type.GetField("videoTexture2").SetValue(panel.GetComponent(type), video);
+		type.GetField("videoTexture1").SetValue(panel.GetComponent(type), video1);
 		var visitor = Make<BoxCollider>();
 		Frames(1);
 		Assert.Empty(Host.Drawn);
@@ -24,6 +26,9 @@ public class GalleryTests : Scene
 		Host.Click(buttons[1].rect.x + buttons[1].rect.width / 2, buttons[1].rect.y + buttons[1].rect.height / 2);
 		Frames(2);
 		Assert.Contains(Host.Drawn, d => d.kind == "Window" && d.texture == video);
+		Host.Click(buttons[2].rect.x + buttons[2].rect.width / 2, buttons[2].rect.y + buttons[2].rect.height / 2);
+		Frames(2);
+		Assert.Equal(new[] { video1 }, Host.Drawn.Where(d => d.kind == "Window").Select(d => d.texture));
 
 		Host.Deliver(panel, hide, visitor);
 		Frames(1);

@@ -26,7 +26,8 @@ public class WorldTests : Scene
 		Frames(1);
 		Assert.Empty(Named("shell"));
 		press();
-		Frames(1);
+		// A click counts even in a rendered frame that runs no physics step.
+		Frames(1, button == null ? 0.01f : 0.02f);
 		var fired = Assert.Single(Named("shell"));
 		Assert.Equal(new Vector3(1, 2, 3), fired.transform.position);
 		Assert.Equal(new Vector3(10, 0, 0), ((Rigidbody)fired.GetComponentInChildren(typeof(Rigidbody))).velocity);
@@ -184,7 +185,11 @@ public class WorldTests : Scene
 		}
 		int live = water.foam.Count(f => f.intensity > 0);
 		Assert.InRange(live, 5, 30);
-		Assert.Equal(live * 4, water.GetComponent<MeshFilter>().mesh.vertices.Length);
+		var mesh = water.GetComponent<MeshFilter>().mesh;
+		Assert.Equal(live * 4, mesh.vertices.Length);
+		// Both triangles of each quad face the same way.
+		Func<int, Vector3> normal = t => Vector3.Cross(mesh.vertices[mesh.triangles[t + 1]] - mesh.vertices[mesh.triangles[t]], mesh.vertices[mesh.triangles[t + 2]] - mesh.vertices[mesh.triangles[t]]).normalized;
+		for (int t = 0; t < mesh.triangles.Length; t += 6) Assert.True((normal(t) - normal(t + 3)).magnitude < 0.001f);
 		Frames(60);
 		Assert.Empty(water.GetComponent<MeshFilter>().mesh.vertices);
 	}
