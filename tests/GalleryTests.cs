@@ -23,10 +23,11 @@ public class GalleryTests : Scene
 		var buttons = Host.Drawn.Where(d => d.kind == "Button").ToArray();
 		Assert.Equal(4, buttons.Length);
 		Assert.Equal(title, buttons[1].text);
-		Host.Click(buttons[1].rect.x + buttons[1].rect.width / 2, buttons[1].rect.y + buttons[1].rect.height / 2);
+		Action<Drawn> click = d => Host.Click(d.rect.x + d.rect.width / 2, d.rect.y + d.rect.height / 2);
+		click(buttons[1]);
 		Frames(2);
 		Assert.Contains(Host.Drawn, d => d.kind == "Window" && d.texture == video);
-		Host.Click(buttons[2].rect.x + buttons[2].rect.width / 2, buttons[2].rect.y + buttons[2].rect.height / 2);
+		click(buttons[2]);
 		Frames(2);
 		Assert.Equal(new[] { video1 }, Host.Drawn.Where(d => d.kind == "Window").Select(d => d.texture));
 
