@@ -43,9 +43,8 @@ public class CameraChangeHelpGui : MonoBehaviour
 	
 	public virtual void OnGUI (  )
 	{
-		bool _true = true;
 		GUI.skin = mySkin;
-		if (buttonOn == _true) {
+		if (buttonOn) {
 			if (GUI.Button(new Rect(100,20,300,150),picture1,customButton)) {
 				windowOn2 = false;
 				windowOn3 = false;
@@ -63,10 +62,10 @@ public class CameraChangeHelpGui : MonoBehaviour
 			// Uses the same rect as the picture1 button, so the two buttons are stacked on top of
 			// each other.
 			GUI.Button(new Rect(100,20,300,150),picture2,customBox);
-			if (windowOn2 == _true) {
+			if (windowOn2) {
 				windowRect2 = GUI.Window ( 0, windowRect2, new GUI.WindowFunction(this.WindowFunction), videoTexture1);
 			}
-			if (windowOn3 == _true) {
+			if (windowOn3) {
 				windowRect3 = GUI.Window ( 0, windowRect3, new GUI.WindowFunction(this.WindowFunction), videoTexture2);
 			}
 		}

@@ -51,9 +51,8 @@ public class InfantaMargueriteButtonPanel : UnityEngine.MonoBehaviour
 	}
 	public virtual void OnGUI()
 	{
-		bool a = true;
 		UnityEngine.GUI.skin = mySkin;
-		if (buttonOn == a)
+		if (buttonOn)
 		{
 			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 10, 300, 150), picture1, customButton))
 			{
@@ -73,11 +72,11 @@ public class InfantaMargueriteButtonPanel : UnityEngine.MonoBehaviour
 				windowOn3 = false;
 			}
 			UnityEngine.GUI.Button(new UnityEngine.Rect(700, 10, 300, 150), picture2, customBox);
-			if (windowOn2 == a)
+			if (windowOn2)
 			{
 				windowRect2 = UnityEngine.GUI.Window(0, windowRect2, WindowFunction, videoTexture1);
 			}
-			if (windowOn3 == a)
+			if (windowOn3)
 			{
 				// Shares id 0 with window 2; every button sets both flags at once, so at most one
 				// is true.

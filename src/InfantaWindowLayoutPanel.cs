@@ -49,9 +49,8 @@ public class InfantaWindowLayoutPanel : UnityEngine.MonoBehaviour
 	}
 	public virtual void OnGUI()
 	{
-		bool a = true;
 		UnityEngine.GUI.skin = mySkin;
-		if (buttonOn == a)
+		if (buttonOn)
 		{
 			if (UnityEngine.GUI.Button(new UnityEngine.Rect(1000, 20, 300, 150), picture1, customButton))
 			{
@@ -73,11 +72,11 @@ public class InfantaWindowLayoutPanel : UnityEngine.MonoBehaviour
 			// Spans x 1250–1550 and overlaps the picture1 button's 1000–1300 by 50 pixels; a
 			// narrower screen cuts it off.
 			UnityEngine.GUI.Button(new UnityEngine.Rect(1250, 20, 300, 150), picture2, customBox);
-			if (windowOn2 == a)
+			if (windowOn2)
 			{
 				windowRect2 = UnityEngine.GUI.Window(0, windowRect2, WindowFunction, videoTexture1);
 			}
-			if (windowOn3 == a)
+			if (windowOn3)
 			{
 				windowRect3 = UnityEngine.GUI.Window(0, windowRect3, WindowFunction, videoTexture2);
 			}

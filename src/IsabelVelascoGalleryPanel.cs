@@ -51,11 +51,10 @@ public class IsabelVelascoGalleryPanel : UnityEngine.MonoBehaviour
 	}
 	public virtual void OnGUI()
 	{
-		bool a = true;
 		UnityEngine.GUI.skin = mySkin;
 		// Everything here appears only while the cursor is over this object's collider, and the
 		// window flags persist across hovers.
-		if (buttonOn == a)
+		if (buttonOn)
 		{
 			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 10, 300, 150), picture1, customButton))
 			{
@@ -75,11 +74,11 @@ public class IsabelVelascoGalleryPanel : UnityEngine.MonoBehaviour
 				windowOn3 = false;
 			}
 			UnityEngine.GUI.Button(new UnityEngine.Rect(700, 10, 300, 150), picture2, customBox);
-			if (windowOn2 == a)
+			if (windowOn2)
 			{
 				windowRect2 = UnityEngine.GUI.Window(0, windowRect2, WindowFunction, videoTexture1);
 			}
-			if (windowOn3 == a)
+			if (windowOn3)
 			{
 				windowRect3 = UnityEngine.GUI.Window(0, windowRect3, WindowFunction, videoTexture2);
 			}

@@ -47,11 +47,10 @@ public class LasMeninasPanel : UnityEngine.MonoBehaviour
 	}
 	public virtual void OnGUI()
 	{
-		bool a = true;
 		UnityEngine.GUI.skin = mySkin;
 		// Shown only while some collider is inside this trigger; any collider counts, as other is
 		// never checked.
-		if (buttonOn == a)
+		if (buttonOn)
 		{
 			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 10, 300, 150), picture1, customButton))
 			{
@@ -71,11 +70,11 @@ public class LasMeninasPanel : UnityEngine.MonoBehaviour
 				windowOn3 = false;
 			}
 			UnityEngine.GUI.Button(new UnityEngine.Rect(700, 10, 300, 150), picture2, customBox);
-			if (windowOn2 == a)
+			if (windowOn2)
 			{
 				windowRect2 = UnityEngine.GUI.Window(0, windowRect2, WindowFunction, videoTexture1);
 			}
-			if (windowOn3 == a)
+			if (windowOn3)
 			{
 				// Shares id 0 with window 2; each button sets both flags together, so they are
 				// never both true.

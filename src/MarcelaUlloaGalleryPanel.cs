@@ -47,11 +47,10 @@ public class MarcelaUlloaGalleryPanel : UnityEngine.MonoBehaviour
 	}
 	public virtual void OnGUI()
 	{
-		bool a = true;
 		// Set on every pass because GUI.skin is shared by every OnGUI script; without it this
 		// panel would draw with whatever skin another script left.
 		UnityEngine.GUI.skin = mySkin;
-		if (buttonOn == a)
+		if (buttonOn)
 		{
 			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 10, 300, 150), picture1, customButton))
 			{
@@ -71,11 +70,11 @@ public class MarcelaUlloaGalleryPanel : UnityEngine.MonoBehaviour
 				windowOn3 = false;
 			}
 			UnityEngine.GUI.Button(new UnityEngine.Rect(700, 10, 300, 150), picture2, customBox);
-			if (windowOn2 == a)
+			if (windowOn2)
 			{
 				windowRect2 = UnityEngine.GUI.Window(0, windowRect2, WindowFunction, videoTexture1);
 			}
-			if (windowOn3 == a)
+			if (windowOn3)
 			{
 				// Both windows use id 0, and the flags never both hold true.
 				windowRect3 = UnityEngine.GUI.Window(0, windowRect3, WindowFunction, videoTexture2);

@@ -48,10 +48,9 @@ public class McLuhanLinkPanel : UnityEngine.MonoBehaviour
 	}
 	public virtual void OnGUI()
 	{
-		bool a = true;
 		UnityEngine.GUI.skin = mySkin;
 		// Shown only while a collider is inside this trigger.
-		if (buttonOn == a)
+		if (buttonOn)
 		{
 			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500, 10, 300, 150), picture1, customButton))
 			{
@@ -71,11 +70,11 @@ public class McLuhanLinkPanel : UnityEngine.MonoBehaviour
 				windowOn3 = false;
 			}
 			UnityEngine.GUI.Button(new UnityEngine.Rect(700, 10, 300, 150), picture2, customBox);
-			if (windowOn2 == a)
+			if (windowOn2)
 			{
 				windowRect2 = UnityEngine.GUI.Window(0, windowRect2, WindowFunction, videoTexture1);
 			}
-			if (windowOn3 == a)
+			if (windowOn3)
 			{
 				// Window 2 also uses id 0; the flags are always set as a pair, so at most one is
 				// true.

@@ -46,9 +46,8 @@ public class ThenNowComparisonGui : MonoBehaviour
 	public virtual void OnGUI (  )
 	{
 
-		bool _true = true;
 		GUI.skin = mySkin;
-		if (buttonOn == _true) {
+		if (buttonOn) {
 			if (GUI.Button(new Rect(360,25,100,30),picture1,customButton)) {
 				windowOn2 = false;
 				windowOn3 = false;
@@ -64,10 +63,10 @@ public class ThenNowComparisonGui : MonoBehaviour
 				windowOn3 = false;
 			}
 			GUI.Button(new Rect(340,20,570,150),picture2,customBox);
-			if (windowOn2 == _true) {
+			if (windowOn2) {
 				windowRect2 = GUI.Window ( 0, windowRect2, new GUI.WindowFunction(this.WindowFunction), videoTexture1);
 			}
-			if (windowOn3 == _true) {
+			if (windowOn3) {
 				windowRect3 = GUI.Window ( 0, windowRect3, new GUI.WindowFunction(this.WindowFunction), videoTexture2);
 			}
 		}
