@@ -12,14 +12,13 @@ public class ProjectileShooter : MonoBehaviour {
 	
 	public void FixedUpdate () {
 
-		bool myfirevalor = true ;
 	
 		if (Inputs.GetButton("Fire") && (Time.time > nextfire) && (ammo > 0) ){
 			ShotProyectile();
 		}
 
 		// The flag stays set while cooldown or ammo blocks it, so the press fires later.
-		if ((WiiAlbenix.myfire == myfirevalor) && (Time.time > nextfire) && (ammo > 0) ){
+		if (WiiAlbenix.myfire && (Time.time > nextfire) && (ammo > 0) ){
 			ShotProyectile();
 			WiiAlbenix.myfire=false;
 		}

@@ -29,7 +29,7 @@ public class ShellLauncherFire4Button : MonoBehaviour
 	public virtual void FixedUpdate ()
 	{
 		//If we Press shotkey and we are avare of fire rate time and if we have ammo we call shot method
-		if ((Input.GetButton("Fire4")&&false == (Time.time <= nextfire))&&ammo > 0)
+		if (Input.GetButton("Fire4") && Time.time > nextfire && ammo > 0)
 		{
 			ShotProyectile ( );
 		}
@@ -39,7 +39,7 @@ public class ShellLauncherFire4Button : MonoBehaviour
 	{
 		// The cooldown is checked again so that direct calls also respect fireRate. For example,
 		// with fireRate 1 and a shot at 5.0 s, the next shot comes after 6.0 s.
-		if (false == (Time.time <= nextfire))
+		if (Time.time > nextfire)
 		{
 			// The prefab or one of its children must carry a Rigidbody. Its velocity is set to
 			// proyectilevelocity along local forward.

@@ -28,7 +28,7 @@ public class ShellLauncherMouseButtonB : MonoBehaviour
 	public virtual void Update ()
 	{
 		//If we Press shotkey and we are avare of fire rate time and if we have ammo we call shot method
-		if ((Input.GetMouseButtonDown(0)&&false == (Time.time <= nextfire))&&ammo > 0)
+		if (Input.GetMouseButtonDown(0) && Time.time > nextfire && ammo > 0)
 		{
 			ShotProyectile ( );
 		}
@@ -38,7 +38,7 @@ public class ShellLauncherMouseButtonB : MonoBehaviour
 	{
 		// The cooldown is checked again so that direct calls also respect fireRate. For example,
 		// with fireRate 1 and a shot at 5.0 s, firing is blocked until Time.time passes 6.0.
-		if (false == (Time.time <= nextfire))
+		if (Time.time > nextfire)
 		{
 			// The prefab or one of its children must carry a Rigidbody. Its velocity is set to
 			// proyectilevelocity along this object's local forward axis.
