@@ -34,45 +34,42 @@ public class BlockPit : MonoBehaviour
 	
 	public virtual void Make (object y)
 	{
-		// Hole size. Its centre is kept within ±(max-s) so the hole never crosses the platform
-		// edge. With max=10 and s=1.5 the centre falls in [-8.5, 8.5] and the collider is 17 wide.
-		float s = Random.Range(1.25f, 2);
-		GameObject box = (GameObject) Instantiate(tilter);
-		Vector3 tupleTempVar0 = box.transform.position;
-		tupleTempVar0.y = RuntimeServices.UnboxSingle(y);
-		Vector3 pos = box.transform.position = tupleTempVar0;
-		float tupleTempVar1 = (max-s)*2;
-		Vector3 tupleTempVar2 = ((BoxCollider) box.collider).size;
-		tupleTempVar2.x = tupleTempVar1;
-		Vector3 size = ((BoxCollider) box.collider).size = tupleTempVar2;
-		float tupleTempVar3 = (max-s)*2;
-		Vector3 tupleTempVar4 = ((BoxCollider) box.collider).size;
-		tupleTempVar4.z = tupleTempVar3;
-		Vector3 size_0 = ((BoxCollider) box.collider).size = tupleTempVar4;
-		Vector3 ss = new Vector3(Random.Range(-max+s, max-s), RuntimeServices.UnboxSingle(y), Random.Range(-max+s, max-s));
-		GameObject t = (GameObject) Instantiate(PitPrefab);
-		t.transform.position = ss;
-		t.transform.localScale = new Vector3(s, s, 1);
-		Debug.Log(ss);
-		GameObject a = (GameObject) Instantiate(cube);
+		// Hole size. Its centre is kept within ±(max-size) so the hole never crosses the platform
+		// edge. With max=10 and size=1.5 the centre falls in [-8.5, 8.5] and the collider is 17 wide.
+		float size = Random.Range(1.25f, 2);
+		GameObject tilt = (GameObject) Instantiate(tilter);
+		Vector3 tiltPosition = tilt.transform.position;
+		tiltPosition.y = RuntimeServices.UnboxSingle(y);
+		tilt.transform.position = tiltPosition;
+		BoxCollider box = (BoxCollider) tilt.collider;
+		Vector3 boxSize = box.size;
+		boxSize.x = (max-size)*2;
+		boxSize.z = (max-size)*2;
+		box.size = boxSize;
+		Vector3 pitPos = new Vector3(Random.Range(-max+size, max-size), RuntimeServices.UnboxSingle(y), Random.Range(-max+size, max-size));
+		GameObject hole = (GameObject) Instantiate(PitPrefab);
+		hole.transform.position = pitPos;
+		hole.transform.localScale = new Vector3(size, size, 1);
+		Debug.Log(pitPos);
+		GameObject down = (GameObject) Instantiate(cube);
 		// The four cubes fill the space around the hole, each reaching from a platform edge to one
 		// side of it.
-		a.transform.position = new Vector3(-max, RuntimeServices.UnboxSingle(y), ss.z+s/2);
-		a.transform.localScale = new Vector3(max-a.transform.position.z, 1, Mathf.Abs(-max-ss.x-s/2));
-		GameObject b = (GameObject) Instantiate(cube);
-		b.transform.position = new Vector3(max, RuntimeServices.UnboxSingle(y), max);
-		b.transform.localScale = new Vector3(-(max-ss.z+s/2), 1, -(max-(ss.x+s/2)));
-		GameObject c = (GameObject) Instantiate(cube);
-		c.transform.position = new Vector3(ss.x-s/2, RuntimeServices.UnboxSingle(y), -max);
-		c.transform.localScale = new Vector3(Mathf.Abs(-max-(ss.z-s/2)), 1, max-(ss.x-s/2));
-		GameObject d = (GameObject) Instantiate(cube);
-		d.transform.position = new Vector3(-max, RuntimeServices.UnboxSingle(y), -max);
-		d.transform.localScale = new Vector3(Mathf.Abs(-max-(ss.z+s/2)), 1, Mathf.Abs(-max-(ss.x-s/2)));
-		t.transform.parent = box.transform;
-		a.transform.parent = box.transform;
-		b.transform.parent = box.transform;
-		c.transform.parent = box.transform;
-		d.transform.parent = box.transform;
+		down.transform.position = new Vector3(-max, RuntimeServices.UnboxSingle(y), pitPos.z+size/2);
+		down.transform.localScale = new Vector3(max-down.transform.position.z, 1, Mathf.Abs(-max-pitPos.x-size/2));
+		GameObject up = (GameObject) Instantiate(cube);
+		up.transform.position = new Vector3(max, RuntimeServices.UnboxSingle(y), max);
+		up.transform.localScale = new Vector3(-(max-pitPos.z+size/2), 1, -(max-(pitPos.x+size/2)));
+		GameObject side1 = (GameObject) Instantiate(cube);
+		side1.transform.position = new Vector3(pitPos.x-size/2, RuntimeServices.UnboxSingle(y), -max);
+		side1.transform.localScale = new Vector3(Mathf.Abs(-max-(pitPos.z-size/2)), 1, max-(pitPos.x-size/2));
+		GameObject side2 = (GameObject) Instantiate(cube);
+		side2.transform.position = new Vector3(-max, RuntimeServices.UnboxSingle(y), -max);
+		side2.transform.localScale = new Vector3(Mathf.Abs(-max-(pitPos.z+size/2)), 1, Mathf.Abs(-max-(pitPos.x-size/2)));
+		hole.transform.parent = tilt.transform;
+		down.transform.parent = tilt.transform;
+		up.transform.parent = tilt.transform;
+		side1.transform.parent = tilt.transform;
+		side2.transform.parent = tilt.transform;
 	}
 
 	public virtual IEnumerator Next (object playerball)
@@ -91,7 +88,7 @@ public class BlockPit : MonoBehaviour
 
 	public virtual void DestroyMe (object me)
 	{
-		Destroy((UnityEngine.Object) RuntimeServices.Coerce(me, typeof(UnityEngine.Object)));
+		Destroy((UnityEngine.Object) me);
 	}
 
 	public virtual void Update ()
@@ -100,19 +97,17 @@ public class BlockPit : MonoBehaviour
 		// Falls are checked only once the view has settled.
 		if (transform.position.y != pos+8)
 		{
-			float y = Mathf.Lerp(transform.position.y, pos+8, Time.deltaTime*2);
-			Vector3 tupleTempVar0 = transform.position;
-			tupleTempVar0.y = y;
-			transform.position = tupleTempVar0;
+			Vector3 position = transform.position;
+			position.y = Mathf.Lerp(transform.position.y, pos+8, Time.deltaTime*2);
+			transform.position = position;
 			if (transform.position.y < pos+8.05f && transform.position.y > pos+7.95f)
 			{
-				int tupleTempVar1 = pos+8;
-				Vector3 tupleTempVar2 = transform.position;
-				tupleTempVar2.y = tupleTempVar1;
-				transform.position = tupleTempVar2;
+				position = transform.position;
+				position.y = pos+8;
+				transform.position = position;
 			}
 		}
-		else if ((bool) player && player.position.y < pos-30)
+		else if (player && player.position.y < pos-30)
 		{
 			Destroy(player.gameObject);
 			Spawn();
@@ -143,13 +138,13 @@ public class BlockPit : MonoBehaviour
 	public virtual void OnGUI ()
 	{
 		GUI.color = Color.black;
-		GUI.Label(new Rect(50, 20, 200, 50), RuntimeServices.op_Addition("SCORE ", score), scoreStyle);
-		GUI.Label(new Rect(Screen.width-150, 20, 200, 50), RuntimeServices.op_Addition(lives, " LIVES"), scoreStyle);
+		GUI.Label(new Rect(50, 20, 200, 50), "SCORE "+score, scoreStyle);
+		GUI.Label(new Rect(Screen.width-150, 20, 200, 50), lives+" LIVES", scoreStyle);
 		if (multiplier > 1)
 		{
 			// Colour moves from green to red over the last 8 seconds of tick.
 			GUI.color = Color.Lerp(Color.green, Color.red, (8-tick)/8);
-			GUI.Label(new Rect((Screen.width/2)-50, 20, 100, 100), RuntimeServices.op_Addition(multiplier, "X"), multiplierStyle);
+			GUI.Label(new Rect((Screen.width/2)-50, 20, 100, 100), multiplier+"X", multiplierStyle);
 		}
 		if (!Inputs.control.activated)
 		{

@@ -14,9 +14,6 @@ namespace Boo.Lang.Runtime
 		// A destroyed Unity object equals null.
 		public static bool EqualityOperator(object lhs, object rhs) => Equals(Live(lhs), Live(rhs));
 		static object Live(object o) => o is UnityEngine.Object u && !u ? null : o;
-
-		public static string op_Addition(string lhs, object rhs) => lhs + rhs;
-		public static string op_Addition(object lhs, string rhs) => lhs + rhs;
 	}
 }
 
