@@ -37,47 +37,35 @@ public class MultiPit : MonoBehaviour
 	/// </summary>
 	public virtual  void Make(object y)
 	{
-		var size=UnityEngine.Random.Range(1.25f,2.0f);
-		float tiltX;
-		float tiltZ;
-		Vector3 pitPos;
-		GameObject hole;
-		GameObject down;
-		GameObject up;
-		GameObject side1;
-		GameObject side2;
-		var tilt=((GameObject)UnityEngine.Object.Instantiate(tilter));
+		float size=UnityEngine.Random.Range(1.25f,2.0f);
+		GameObject tilt=(GameObject)UnityEngine.Object.Instantiate(tilter);
 		Vector3 tiltPosition=tilt.transform.position;
 		tiltPosition.y=RuntimeServices.UnboxSingle(y);
 		tilt.transform.position=tiltPosition;
 		// The trigger spans the board minus a hole-size margin. With max 10 and size 1.5 it is 17
 		// wide, and the hole centre lands within ±8.5.
-		tiltX=((max-size)*2);
 		BoxCollider box=tilt.collider as BoxCollider;
 		Vector3 boxSize=box.size;
-		boxSize.x=tiltX;
+		boxSize.x=(max-size)*2;
+		boxSize.z=(max-size)*2;
 		box.size=boxSize;
-		tiltZ=((max-size)*2);
-		boxSize=box.size;
-		boxSize.z=tiltZ;
-		box.size=boxSize;
-		pitPos=new Vector3(UnityEngine.Random.Range((-max+size),(max-size)),RuntimeServices.UnboxSingle(y),UnityEngine.Random.Range((-max+size),(max-size)));
-		hole=((GameObject)UnityEngine.Object.Instantiate(pit));
+		Vector3 pitPos=new Vector3(UnityEngine.Random.Range((-max+size),(max-size)),RuntimeServices.UnboxSingle(y),UnityEngine.Random.Range((-max+size),(max-size)));
+		GameObject hole=(GameObject)UnityEngine.Object.Instantiate(pit);
 		hole.transform.position=pitPos;
 		hole.transform.localScale=new Vector3(size,size,1);
 		Debug.Log(pitPos);
-		down=((GameObject)UnityEngine.Object.Instantiate(cube));
+		GameObject down=(GameObject)UnityEngine.Object.Instantiate(cube);
 		// The four blocks are placed and scaled from the hole's edges, pitPos ± size/2, so
 		// together they leave only the hole open.
 		down.transform.position=new Vector3(-max,RuntimeServices.UnboxSingle(y),(pitPos.z+(size/2)));
 		down.transform.localScale=new Vector3((max-down.transform.position.z),1,Mathf.Abs((((-max)-pitPos.x)-(size/2))));
-		up=((GameObject)UnityEngine.Object.Instantiate(cube));
+		GameObject up=(GameObject)UnityEngine.Object.Instantiate(cube);
 		up.transform.position=new Vector3(max,RuntimeServices.UnboxSingle(y),max);
 		up.transform.localScale=new Vector3(-((max-pitPos.z)+(size/2)),1,(-(max-(pitPos.x+(size/2)))));
-		side1=((GameObject)UnityEngine.Object.Instantiate(cube));
+		GameObject side1=(GameObject)UnityEngine.Object.Instantiate(cube);
 		side1.transform.position=new Vector3((pitPos.x-(size/2)),RuntimeServices.UnboxSingle(y),-max);
 		side1.transform.localScale=new Vector3(Mathf.Abs(((-max)-(pitPos.z-(size/2)))),1,(max-(pitPos.x-(size/2))));
-		side2=((GameObject)UnityEngine.Object.Instantiate(cube));
+		GameObject side2=(GameObject)UnityEngine.Object.Instantiate(cube);
 		side2.transform.position=new Vector3(-max,RuntimeServices.UnboxSingle(y),-max);
 		side2.transform.localScale=new Vector3(Mathf.Abs(((-max)-(pitPos.z+(size/2)))),1,Mathf.Abs(((-max)-(pitPos.x-(size/2)))));
 		// Parenting everything to the plate makes the parts tilt as one and be destroyed with it.
@@ -106,22 +94,19 @@ public class MultiPit : MonoBehaviour
 	public virtual  void Update()
 	{
 		int j;
-		float a;
 		// Lerp never lands exactly on pos+8, so the camera snaps once it is within 0.05. Fall
 		// checks only run after it has settled.
 		if((transform.position.y!=(pos+8)))
 		{
-			a=Mathf.Lerp(transform.position.y,(pos+8),Time.deltaTime*2);
 			Vector3 position=transform.position;
-			position.y=a;
+			position.y=Mathf.Lerp(transform.position.y,(pos+8),Time.deltaTime*2);
 			transform.position=position;
 			if((transform.position.y<(pos+8.05f)))
 			{
 				if((transform.position.y>(pos+7.95f)))
 				{
-					j=pos+8;
 					position=transform.position;
-					position.y=j;
+					position.y=pos+8;
 					transform.position=position;
 				}
 			}
@@ -178,7 +163,7 @@ public class MultiPit : MonoBehaviour
 
 	public virtual  void OnGUI()
 	{
-		GUI.DrawTexture(new Rect((float)(Screen.width-260),0,256,128),((Texture)codeImage));
-		GUI.Label(new Rect((float)(Screen.width-150),74,256,128),Inputs.ConnectionCode(),scoreStyle);
+		GUI.DrawTexture(new Rect(Screen.width-260,0,256,128),codeImage);
+		GUI.Label(new Rect(Screen.width-150,74,256,128),Inputs.ConnectionCode(),scoreStyle);
 	}
 }

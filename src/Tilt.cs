@@ -21,7 +21,7 @@ public class Tilt : MonoBehaviour
 			// Without Hold, the target is level, so the board eases back flat.
 			if((Inputs.GetButton("Hold")))
 			{
-				pointer=new Vector2((float)Inputs.GetAxis("Horizontal"),(float)Inputs.GetAxis("Vertical"));
+				pointer=new Vector2(Inputs.GetAxis("Horizontal"),Inputs.GetAxis("Vertical"));
 			}
 			// Full axis deflection tilts the board 30 degrees.
 			rotation.x=(Mathf.Lerp((180+rotation.x),(180-(pointer.y*30)),Time.deltaTime))-180;

@@ -41,43 +41,31 @@ public class TiltPit : MonoBehaviour
 
 	public virtual  void Make(object y)
 	{
-		var size=UnityEngine.Random.Range(1.25f,2.0f);
-		float tiltX;
-		float tiltZ;
-		Vector3 pitPos;
-		GameObject hole;
-		GameObject down;
-		GameObject up;
-		GameObject side1;
-		GameObject side2;
-		var tilt=((GameObject)UnityEngine.Object.Instantiate(tilter));
+		float size=UnityEngine.Random.Range(1.25f,2.0f);
+		GameObject tilt=(GameObject)UnityEngine.Object.Instantiate(tilter);
 		Vector3 tiltPosition=tilt.transform.position;
 		tiltPosition.y=RuntimeServices.UnboxSingle(y);
 		tilt.transform.position=tiltPosition;
-		tiltX=((max-size)*2);
 		BoxCollider box=tilt.collider as BoxCollider;
 		Vector3 boxSize=box.size;
-		boxSize.x=tiltX;
+		boxSize.x=(max-size)*2;
+		boxSize.z=(max-size)*2;
 		box.size=boxSize;
-		tiltZ=((max-size)*2);
-		boxSize=box.size;
-		boxSize.z=tiltZ;
-		box.size=boxSize;
-		pitPos=new Vector3(UnityEngine.Random.Range((-max+size),(max-size)),RuntimeServices.UnboxSingle(y),UnityEngine.Random.Range((-max+size),(max-size)));
-		hole=((GameObject)UnityEngine.Object.Instantiate(pit));
+		Vector3 pitPos=new Vector3(UnityEngine.Random.Range((-max+size),(max-size)),RuntimeServices.UnboxSingle(y),UnityEngine.Random.Range((-max+size),(max-size)));
+		GameObject hole=(GameObject)UnityEngine.Object.Instantiate(pit);
 		hole.transform.position=pitPos;
 		hole.transform.localScale=new Vector3(size,size,1);
 		Debug.Log(pitPos);
-		down=((GameObject)UnityEngine.Object.Instantiate(cube));
+		GameObject down=(GameObject)UnityEngine.Object.Instantiate(cube);
 		down.transform.position=new Vector3(-max,RuntimeServices.UnboxSingle(y),(pitPos.z+(size/2)));
 		down.transform.localScale=new Vector3((max-down.transform.position.z),1,Mathf.Abs((((-max)-pitPos.x)-(size/2))));
-		up=((GameObject)UnityEngine.Object.Instantiate(cube));
+		GameObject up=(GameObject)UnityEngine.Object.Instantiate(cube);
 		up.transform.position=new Vector3(max,RuntimeServices.UnboxSingle(y),max);
 		up.transform.localScale=new Vector3(-((max-pitPos.z)+(size/2)),1,(-(max-(pitPos.x+(size/2)))));
-		side1=((GameObject)UnityEngine.Object.Instantiate(cube));
+		GameObject side1=(GameObject)UnityEngine.Object.Instantiate(cube);
 		side1.transform.position=new Vector3((pitPos.x-(size/2)),RuntimeServices.UnboxSingle(y),-max);
 		side1.transform.localScale=new Vector3(Mathf.Abs(((-max)-(pitPos.z-(size/2)))),1,(max-(pitPos.x-(size/2))));
-		side2=((GameObject)UnityEngine.Object.Instantiate(cube));
+		GameObject side2=(GameObject)UnityEngine.Object.Instantiate(cube);
 		side2.transform.position=new Vector3(-max,RuntimeServices.UnboxSingle(y),-max);
 		side2.transform.localScale=new Vector3(Mathf.Abs(((-max)-(pitPos.z+(size/2)))),1,Mathf.Abs(((-max)-(pitPos.x-(size/2)))));
 		hole.transform.parent=tilt.transform;
@@ -105,9 +93,9 @@ public class TiltPit : MonoBehaviour
 	public virtual IEnumerator DestroyMe(object me)
 	{
 		yield return new WaitForSeconds(2);
-		if((this.destroy))
+		if(destroy)
 		{
-			UnityEngine.Object.Destroy(((UnityEngine.Object)destroy));
+			UnityEngine.Object.Destroy(destroy);
 		}
 		this.destroy=((GameObject)me);
 		yield break;
@@ -115,21 +103,17 @@ public class TiltPit : MonoBehaviour
 
 	public virtual  void Update()
 	{
-		float a;
-		int j;
 		if((transform.position.y!=(pos+8)))
 		{
-			a=Mathf.Lerp(transform.position.y,(pos+8),Time.deltaTime*2);
 			Vector3 position=transform.position;
-			position.y=a;
+			position.y=Mathf.Lerp(transform.position.y,(pos+8),Time.deltaTime*2);
 			transform.position=position;
 			if((transform.position.y<(pos+8.05f)))
 			{
 				if((transform.position.y>(pos+7.95f)))
 				{
-					j=pos+8;
 					position=transform.position;
-					position.y=j;
+					position.y=pos+8;
 					transform.position=position;
 				}
 			}
@@ -149,7 +133,7 @@ public class TiltPit : MonoBehaviour
 				if((player.position.y<(pos-30)))
 				{
 					// A ball more than 30 below the level counts as lost and costs a life.
-					UnityEngine.Object.Destroy(((UnityEngine.Object)player.gameObject));
+					UnityEngine.Object.Destroy(player.gameObject);
 					Spawn();
 				}
 			}
@@ -181,19 +165,19 @@ public class TiltPit : MonoBehaviour
 	{
 		GUI.color=Color.black;
 		GUI.Label(new Rect(50,20,200,50),"SCORE "+score,scoreStyle);
-		GUI.Label(new Rect((float)(Screen.width-150),20,200,50),lives+" LIVES",scoreStyle);
+		GUI.Label(new Rect(Screen.width-150,20,200,50),lives+" LIVES",scoreStyle);
 		if(multiplier>1)
 		{
 			// Fades from green to red as the 8-second timer runs down.
 			GUI.color=Color.Lerp(Color.green,Color.red,(8-tick)/8);
-			GUI.Label(new Rect((float)((Screen.width/2)-50),20,100,100),multiplier+"X",multiplierStyle);
+			GUI.Label(new Rect((Screen.width/2)-50,20,100,100),multiplier+"X",multiplierStyle);
 		}
 		// The connection code is shown until a controller has activated.
 		if(!Inputs.control.activated)
 		{
 			GUI.color=Color.white;
-			GUI.DrawTexture(new Rect((float)((Screen.width/2)-128),(float)((Screen.height/2)-64),256,128),((Texture)codeImage));
-			GUI.Label(new Rect((float)((Screen.width/2)-20),(float)((Screen.height/2)+10),256,128),Inputs.ConnectionCode(),scoreStyle);
+			GUI.DrawTexture(new Rect((Screen.width/2)-128,(Screen.height/2)-64,256,128),codeImage);
+			GUI.Label(new Rect((Screen.width/2)-20,(Screen.height/2)+10,256,128),Inputs.ConnectionCode(),scoreStyle);
 		}
 	}
 }
