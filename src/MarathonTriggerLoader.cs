@@ -7,7 +7,7 @@ public class MarathonTriggerLoader : MonoBehaviour
 	public virtual void OnTriggerEnter ( Collider other   )
 	{
 		// Only a collider tagged "Player" starts the load. Other colliders are ignored.
-		if (((Component) other).tag == "Player")
+		if (other.tag == "Player")
 		{
 			Application.LoadLevel("Marathon");
 		}

@@ -16,7 +16,7 @@ public class Reflection : MonoBehaviour
 		if(cubemap==null)
 		{
 			cubemap=new Cubemap(64,TextureFormat.ARGB32,false);
-			renderer.material.SetTexture("_Cube",((Texture)cubemap));
+			renderer.material.SetTexture("_Cube",cubemap);
 		}
 	}
 

@@ -16,7 +16,7 @@ public class TypewriterText : MonoBehaviour
 	//the sound to play when a letter is written
 	public AudioClip sound;
 
-	private object word;
+	private string word;
 
 	public TypewriterText()
 	{
@@ -36,9 +36,9 @@ public class TypewriterText : MonoBehaviour
 	
 	public virtual IEnumerator  TypeText ()
 	{
-		foreach (object letter in ((string) word).ToCharArray())
+		foreach (char letter in word)
 		{
-			guiText.text = guiText.text+System.Convert.ToString(letter);
+			guiText.text = guiText.text+letter;
 			//Below is the sound code
 			if (sound)
 			{

@@ -33,7 +33,7 @@ public class WaterSpume : MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-        (GetComponent<Collider>() as Collider).isTrigger = true;
+        GetComponent<Collider>().isTrigger = true;
         foam = new FoamParticle[maxParticles];
         for(int i = 0; i < maxParticles; i++)
             foam[i] = new FoamParticle();

@@ -15,11 +15,11 @@ public class fadeOutLight : MonoBehaviour
 	{
 		while(afterlightstartRange>=1){
 			afterlightstartRange--;			
-			(GetComponent<Light>() as Light).range = afterlightstartRange;
+			GetComponent<Light>().range = afterlightstartRange;
 			yield return new WaitForSeconds(fadeRate);
 		}
 
-		Destroy((gameObject as GameObject),0.1f);
+		Destroy(gameObject,0.1f);
 	}
         
     public virtual void Main()
