@@ -45,11 +45,11 @@ public class PlayerMover : MonoBehaviour
 			{
 				// The target heading is found by setting forward and then restoring the rotation.
 				// Turning then happens gradually at deltaTime × speed × tourne.
-				Quaternion aux=transform.rotation;
+				Quaternion startRotation=transform.rotation;
 				transform.forward=moveDirection.normalized;
-				Quaternion aux2=transform.rotation;
-				transform.rotation=aux;
-				transform.rotation=Quaternion.Lerp(transform.rotation,aux2,Time.deltaTime*speed*tourne);
+				Quaternion targetRotation=transform.rotation;
+				transform.rotation=startRotation;
+				transform.rotation=Quaternion.Lerp(transform.rotation,targetRotation,Time.deltaTime*speed*tourne);
 				child.CrossFade("walk");
 			}
 			else

@@ -25,14 +25,14 @@ public class clock : MonoBehaviour
                 startSeconds = System.DateTime.Now.Second;
             }
         }
-        int degreesPerSecond = (int)(startSeconds*6);
+        int secondDegrees = (int)(startSeconds*6);
         var secondAngles = secondHand.transform.localEulerAngles;
-        secondAngles.y = degreesPerSecond;
+        secondAngles.y = secondDegrees;
         secondHand.transform.localEulerAngles = secondAngles;
         
-        int degreesPerMinute = (int)(startMinutes*6);
+        int minuteDegrees = (int)(startMinutes*6);
         var minuteAngles = minuteHand.transform.localEulerAngles;
-        minuteAngles.y = degreesPerMinute;
+        minuteAngles.y = minuteDegrees;
         minuteHand.transform.localEulerAngles = minuteAngles;
         
         // Hours 13 to 23 give angles past 360°, which point the same way as 1 to 11.
@@ -47,18 +47,18 @@ public class clock : MonoBehaviour
     /// </summary>
     public virtual void  UpdateClock (){
         startSeconds +=1;
-        int degreesPerSecond = (int)(startSeconds*6);
+        int secondDegrees = (int)(startSeconds*6);
         var secondAngles = secondHand.transform.localEulerAngles;
-        secondAngles.y = degreesPerSecond;
+        secondAngles.y = secondDegrees;
         secondHand.transform.localEulerAngles = secondAngles;
         // This relies on startSeconds holding whole numbers. The minute and hour hands only move
         // when the seconds wrap.
         if(startSeconds==60){
             startSeconds=0;
             startMinutes+=1;
-            int degreesPerMinute = (int)(startMinutes*6);
+            int minuteDegrees = (int)(startMinutes*6);
             var minuteAngles = minuteHand.transform.localEulerAngles;
-            minuteAngles.y = degreesPerMinute;
+            minuteAngles.y = minuteDegrees;
             minuteHand.transform.localEulerAngles = minuteAngles;
             if(startMinutes==60){
                 startMinutes = 0;
