@@ -18,6 +18,6 @@ public class Element
 	public virtual  string Print()
 	{
 		// Only slider types append x and y. Other elements end at funct.
-		return rect.x+";"+rect.y+";"+rect.width+";"+rect.height+";"+type+";"+funct+(!(type.Contains("Slider"))?string.Empty:";"+x+";"+y);
+		return rect.x+";"+rect.y+";"+rect.width+";"+rect.height+";"+type+";"+funct+(type.Contains("Slider")?";"+x+";"+y:string.Empty);
 	}
 }
